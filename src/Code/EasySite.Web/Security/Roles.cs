@@ -1,0 +1,7 @@
+namespace EasySite.Web.Security
+{
+    public class Roles
+    {
+        public const string Admin = "Admin";
+    }
+}
