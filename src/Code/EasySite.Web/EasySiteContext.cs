@@ -6,7 +6,7 @@ using EasySite.Services;
 using EasySite.Services.Implementations;
 using EasySite.Web.Helpers;
 using EasySite.Web.Models;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EasySite.Web
 {

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="EasySite.Web.MvcApplication" Language="C#" %>

@@ -1,0 +1,7 @@
+namespace EasySite.Services
+{
+    public interface IUserService
+    {
+        bool Login(string username, string password);
+    }
+}
