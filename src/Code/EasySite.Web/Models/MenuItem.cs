@@ -13,7 +13,7 @@ namespace EasySite.Web.Models
         private readonly List<string> _roles;
         private readonly List<MenuItem> _children;
 
-        public string Controler { get; set; }
+        public string Controller { get; set; }
 
         public string Action
         {
@@ -122,7 +122,7 @@ namespace EasySite.Web.Models
         /// <param name="selected"></param>
         public MenuItem(string controller, string action, string displayText, Func<string, string, bool> selected)
         {
-            Controler = controller;
+            Controller = controller;
 
             Action = action;
             
@@ -130,14 +130,14 @@ namespace EasySite.Web.Models
 
             _selectedFunc = selected ?? ((c, a) =>
             {
-                if (!string.IsNullOrEmpty(Controler) && !string.IsNullOrEmpty(Action))
+                if (!string.IsNullOrEmpty(Controller) && !string.IsNullOrEmpty(Action))
                 {
-                    return c == Controler.ToLower() && a == Action.ToLower();
+                    return c == Controller.ToLower() && a == Action.ToLower();
                 }
 
-                if (string.IsNullOrEmpty(Action) && !string.IsNullOrEmpty(Controler))
+                if (string.IsNullOrEmpty(Action) && !string.IsNullOrEmpty(Controller))
                 {
-                    return c == Controler.ToLower();
+                    return c == Controller.ToLower();
                 }
 
                 return c == "home" && a == "index";
